@@ -99,7 +99,7 @@ namespace Emby.MediaInfo.ScheduledTasks
             string pluginPath = ApplicationPaths.PluginConfigurationsPath;
             string outputDirectory = Path.Combine(pluginPath, "BIFTempImages");
             DirectoryInfo workingDirectory = new DirectoryInfo(outputDirectory);
-            foreach (FileInfo file in workingDirectory.GetFiles())
+            foreach (FileInfo file in workingDirectory.GetFiles().OrderBy(f => f.Name))
             {
                 string filename = Path.GetFileNameWithoutExtension(file.Name);
                 int fileNum = Convert.ToInt32(filename) - 1;
@@ -596,7 +596,7 @@ namespace Emby.MediaInfo.ScheduledTasks
 
                 try
                 {
-                    _extractedImagePath = saveFolderPath + "\\%08d.jpg";
+                    _extractedImagePath = Path.Combine(saveFolderPath, "%08d.jpg");
                     var args = "-hide_banner -loglevel panic -threads 1 -skip_interval " + interval.ToString() + " -copyts -i \"" + videoPath?.Replace("\"", "\\\"") + "\" -an -sn -vf \"zscale=t= linear:npl=100,format=gbrpf32le,zscale=p=bt709,tonemap=tonemap=mobius:desat=0,zscale=t=bt709:m=bt709:r=tv,format=yuv420p,scale=w=320:h=180\" -vsync cfr -r  " + rInterval.ToString() + "  -f image2 \"" + _extractedImagePath + "\"";
 
                     var stopWatch = new Stopwatch();
