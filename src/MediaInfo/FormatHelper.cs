@@ -354,7 +354,6 @@ namespace Emby.MediaInfo.MediaInfo
                             output = "DTS:X IMAX";
                             break;
                         default:
-                            output = string.Empty;
                             break;
                     }
                 }
@@ -415,7 +414,6 @@ namespace Emby.MediaInfo.MediaInfo
                             output = "DTS:X IMAX";
                             break;
                         default:
-                            output = string.Empty;
                             break;
                     }
                 }
@@ -564,7 +562,6 @@ namespace Emby.MediaInfo.MediaInfo
                         output = "DTS-HD " + ChannelOutput(channels) + " [MA:ES]";
                         break;
                     default:
-                        output = string.Empty;
                         break;
                 }
 

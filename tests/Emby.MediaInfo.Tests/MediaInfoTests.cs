@@ -90,7 +90,8 @@ namespace Emby.MediaInfo.Tests
         [InlineData(true, "E-AC-3", "Dep JOC", "Dolby Digital+ Atmos")]
         [InlineData(false, "DTS", "XXCH", "DTS-HD MA:HRA")]
         [InlineData(true, "DTS", "XXCH", "DTS-HD HRA")]
-        [InlineData(false, "DTS", "unknown", "")]
+        [InlineData(false, "DTS", "unknown", "DTS")]
+        [InlineData(true, "AAC", "Main", "AAC")]
         [InlineData(false, "E-AC-3", "JOC", "Dolby Digital Plus Atmos")]
         [InlineData(true, "E-AC-3", "JOC", "Dolby Digital+ Atmos")]
         [InlineData(false, "MLP FBA", "16-ch", "Dolby TrueHD Atmos")]
@@ -108,7 +109,7 @@ namespace Emby.MediaInfo.Tests
         [InlineData("DTS", "XLL", "8", "DTS-HD 7.1 [MA]")]
         [InlineData("E-AC-3", "JOC", "6", "Dolby Digital+ 5.1 [Atmos]")]
         [InlineData("MLP FBA", "16-ch", "8", "Dolby THD 7.1 [Atmos]")]
-        [InlineData("DTS", "unknown", "6", "")]
+        [InlineData("DTS", "unknown", "6", "DTS 5.1")]
         public void RbjTechFormattingAddsTheLayoutAndFeatures(string format, string features, string channels, string expected)
         {
             Assert.Equal(expected, _formatHelper.rbjTechFormatting(format, features, channels));
