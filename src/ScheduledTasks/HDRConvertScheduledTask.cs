@@ -271,7 +271,7 @@ namespace Emby.MediaInfo.ScheduledTasks
                     {
                         foreach (string s in reprocessIds)
                         {
-                            if (!string.IsNullOrEmpty(s))
+                            if (!string.IsNullOrWhiteSpace(s))
                             {
                                 string id = s.Trim();
                                 if (IsDigitsOnly(id))
@@ -479,14 +479,18 @@ namespace Emby.MediaInfo.ScheduledTasks
                                         // Extract HDR   
                                         var itemPath = movie.Path;
                                         Log.Info("Movie to extract HDR = {0} ", movie.Name);
-                                        await ExtractHDRThumbImagesAsync(itemPath, movie, cancellationToken).ConfigureAwait(false);
+                                        var extractedImagePath = await ExtractHDRThumbImagesAsync(itemPath, movie, cancellationToken).ConfigureAwait(false);
                                         Log.Info("HDR-SDR Conversion completed for {0} ", movie.Name);
 
                                         this._totalProgress++;
                                         var dProgress = 100 * (this._totalProgress / this._totalItems);
                                         progress.Report(dProgress);
 
-                                        config.HDRProcessedMovieList.Add(movie.InternalId);
+                                        // Only an item whose BIF file was made counts as processed
+                                        if (extractedImagePath != null)
+                                        {
+                                            config.HDRProcessedMovieList.Add(movie.InternalId);
+                                        }
 
                                     }
                                     else
@@ -525,14 +529,18 @@ namespace Emby.MediaInfo.ScheduledTasks
                                         // Extract HDR 
                                         var itemPath = episode.Path;
                                         Log.Info("Episode to extract HDR = {0} ", episode.Name);
-                                        await ExtractHDRThumbImagesAsync(itemPath, episode, cancellationToken).ConfigureAwait(false);
+                                        var extractedImagePath = await ExtractHDRThumbImagesAsync(itemPath, episode, cancellationToken).ConfigureAwait(false);
                                         Log.Info("HDR-SDR Conversion completed for {0} ", episode.Name);
 
                                         this._totalProgress++;
                                         var dProgress = 100 * (this._totalProgress / this._totalItems);
                                         progress.Report(dProgress);
 
-                                        config.HDRProcessedEpisodeList.Add(episode.InternalId);
+                                        // Only an item whose BIF file was made counts as processed
+                                        if (extractedImagePath != null)
+                                        {
+                                            config.HDRProcessedEpisodeList.Add(episode.InternalId);
+                                        }
                                     }
                                     else
                                     {
@@ -583,7 +591,7 @@ namespace Emby.MediaInfo.ScheduledTasks
                 if (config.UseCustomBifInterval)
                 {
                     interval = Convert.ToInt32(config.BifInterval);
-                    rInterval = 0.5;
+                    rInterval = 1.0 / interval;
                     Log.Info("Extract interval : {0} - RInterval : {1}", interval, rInterval);
                 }
                 else
@@ -651,7 +659,10 @@ namespace Emby.MediaInfo.ScheduledTasks
 
                         stopWatch.Stop();
                         Log.Debug("Image Extraction was Successful for {0} and took {1} seconds", item.Name, (stopWatch.ElapsedMilliseconds / 1000).ToString());
-                        await RunBifTool(item);
+                        if (await RunBifTool(item) != null)
+                        {
+                            return null;
+                        }
                     }
                     if (exitCode == 1 || exitCode == 2)
                     {
@@ -663,13 +674,14 @@ namespace Emby.MediaInfo.ScheduledTasks
 
 
 
-                    return _extractedImagePath;
+                    return exitCode == 0 ? _extractedImagePath : null;
 
 
                 }
                 catch (Exception ex)
                 {
-                    return ex.Message;
+                    Log.ErrorException(ex.Message, ex);
+                    return null;
                 }
 
                 #endregion ff
@@ -689,7 +701,7 @@ namespace Emby.MediaInfo.ScheduledTasks
                 try
                 {
                     // Build arguments
-                    var args = "-v -t 10000 " + saveFolderPath;
+                    var args = "-v -t " + (config.UseCustomBifInterval ? Convert.ToInt32(config.BifInterval) * 1000 : 10000) + " " + saveFolderPath;
 
                     var stopWatch = new Stopwatch();
                     stopWatch.Start();
@@ -741,16 +753,19 @@ namespace Emby.MediaInfo.ScheduledTasks
                             Log.Info(GetSystemDirectory());
                             await CopyBifFiletoFolder(item);
                         }
-                        if (exitCode == 1 || exitCode == 2)
+                        if (exitCode != 0)
                         {
 
                             // Something went wrong
                             Log.Info("Bif File FAILED to be created for {0} and exited with Code {1}", item.Name, exitCode);
+                            ResetDirectory();
+                            return "Bif File FAILED to be created";
                         }
                     }
                 }
                 catch (Exception ex)
                 {
+                    Log.ErrorException(ex.Message, ex);
                     return await Task.FromResult(ex.Message);
                 }
 

@@ -34,9 +34,8 @@ namespace Emby.MediaInfo.Tests
             };
             Plugin = new Plugin(Paths, new XmlSerializer());
             Plugin.Configuration.BIFGeneratorPath = Path.Combine(AppContext.BaseDirectory, "stubs", "biftool");
-            var ffmpeg = new FfmpegManager();
-            ffmpeg.FfmpegConfiguration.EncoderPath = Path.Combine(AppContext.BaseDirectory, "stubs", "ffmpeg");
-            Task = new HDRConvertScheduledTask(new ConsoleLogManager(), Library, new FileSystem(), Paths, ffmpeg);
+            Ffmpeg.FfmpegConfiguration.EncoderPath = Path.Combine(AppContext.BaseDirectory, "stubs", "ffmpeg");
+            Task = new HDRConvertScheduledTask(new ConsoleLogManager(), Library, new FileSystem(), Paths, Ffmpeg);
             Task.Run();
         }
 
@@ -47,6 +46,8 @@ namespace Emby.MediaInfo.Tests
         public Plugin Plugin { get; }
 
         public LibraryManager Library { get; } = new LibraryManager();
+
+        public FfmpegManager Ffmpeg { get; } = new FfmpegManager();
 
         public HDRConvertScheduledTask Task { get; }
 
