@@ -78,27 +78,22 @@ namespace Emby.MediaInfo.ScheduledTasks
 
         public void ResetDirectory()
         {
-            string WorkingDirectory = GetExtractedImagePath();
-            DirectoryInfo workingDirectory = new DirectoryInfo(WorkingDirectory);
+            DirectoryInfo workingDirectory = new DirectoryInfo(GetExtractedImagePath());
             foreach (FileInfo file in workingDirectory.GetFiles())
             {
                 file.Delete();
             }
-            return;
         }
 
         public string GetSystemDirectory()
         {
-            string systemPath = this.ApplicationPaths.ProgramSystemPath;
-            return systemPath;
+            return this.ApplicationPaths.ProgramSystemPath;
         }
 
         public Task ReNumberFiles()
         {
             string WorkingDirectory = GetExtractedImagePath();
-            string pluginPath = ApplicationPaths.PluginConfigurationsPath;
-            string outputDirectory = Path.Combine(pluginPath, "BIFTempImages");
-            DirectoryInfo workingDirectory = new DirectoryInfo(outputDirectory);
+            DirectoryInfo workingDirectory = new DirectoryInfo(WorkingDirectory);
             foreach (FileInfo file in workingDirectory.GetFiles().OrderBy(f => f.Name))
             {
                 string filename = Path.GetFileNameWithoutExtension(file.Name);
@@ -556,8 +551,6 @@ namespace Emby.MediaInfo.ScheduledTasks
                         Log.Info("THERE ARE NO ITEMS TO PROCESS - STOPPING TASK");
                     }
 
-                    await Task.FromResult(true).ConfigureAwait(false);
-
                     Log.Info("HDR-SDR TASK HAS COMPLETED SUCCESSFULLY");
 
                     // Disable Reprocess switch is was on
@@ -766,11 +759,11 @@ namespace Emby.MediaInfo.ScheduledTasks
                 catch (Exception ex)
                 {
                     Log.ErrorException(ex.Message, ex);
-                    return await Task.FromResult(ex.Message);
+                    return ex.Message;
                 }
 
             ResetDirectory();
-            return await Task.FromResult<string>(null);
+            return null;
         }
 
         public void Dispose()
