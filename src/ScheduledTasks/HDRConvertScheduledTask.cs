@@ -114,9 +114,9 @@ namespace Emby.MediaInfo.ScheduledTasks
         public async Task<bool> CheckForBifFile(BaseItem item)
         {
             // Check for BIF file
-            var oldBifFile = this.FileSystem.GetFileNameWithoutExtension(item.Path) + "-320-10.bif";
+            var itemBifFile = this.FileSystem.GetFileNameWithoutExtension(item.Path) + "-320-10.bif";
 
-            if (!File.Exists(Path.Combine(item.ContainingFolderPath, oldBifFile)))
+            if (!File.Exists(Path.Combine(item.ContainingFolderPath, itemBifFile)))
             {
                 return false;
             }
@@ -130,16 +130,15 @@ namespace Emby.MediaInfo.ScheduledTasks
             Log.Info("Moving Bif File to Item's Folder");
             string systemDirectory = GetSystemDirectory();
             string bifFile = "BIFTempImages.bif";
-            string oldBifFile = this.FileSystem.GetFileNameWithoutExtension(item.Path) + "-320-10.bif";
-            string newBifFile = this.FileSystem.GetFileNameWithoutExtension(item.Path) + "-320-10.bif";
-            if (!File.Exists(Path.Combine(item.ContainingFolderPath, oldBifFile)))
+            string itemBifFile = this.FileSystem.GetFileNameWithoutExtension(item.Path) + "-320-10.bif";
+            if (!File.Exists(Path.Combine(item.ContainingFolderPath, itemBifFile)))
             {
                 Log.Info("File Does Not Exist..... Plugin will Create it");
                 this.embyBifFileExists = false;
 
                 try
                 {
-                    File.Copy(Path.Combine(systemDirectory, bifFile), Path.Combine(item.ContainingFolderPath, newBifFile));
+                    File.Copy(Path.Combine(systemDirectory, bifFile), Path.Combine(item.ContainingFolderPath, itemBifFile));
                 }
                 catch (Exception e)
                 {
@@ -154,14 +153,14 @@ namespace Emby.MediaInfo.ScheduledTasks
                     Log.Info("File exists..... Replacing BIF File in {0}", item.ContainingFolderPath);
 
                     // Delete the old bif file
-                    var existingFile = Path.Combine(item.ContainingFolderPath, oldBifFile);
+                    var existingFile = Path.Combine(item.ContainingFolderPath, itemBifFile);
                     if (File.Exists(existingFile))
                     {
                         File.Delete(existingFile);
                     }
 
                     // We'll overwrite the old file
-                    File.Move(Path.Combine(systemDirectory, bifFile), Path.Combine(item.ContainingFolderPath, newBifFile));
+                    File.Move(Path.Combine(systemDirectory, bifFile), Path.Combine(item.ContainingFolderPath, itemBifFile));
                 }
                 catch (Exception e)
                 {
@@ -261,7 +260,7 @@ namespace Emby.MediaInfo.ScheduledTasks
                     // Check REPROCESS Individual Movies & TV List
                     List<string> reprocessIds = config.BifReprocessList.Split(',').ToList();
 
-                    // Clear specific items from the traceList
+                    // Clear specific items from the processed lists
                     if (reprocessIds.Count >= 1)
                     {
                         foreach (string s in reprocessIds)
@@ -300,13 +299,13 @@ namespace Emby.MediaInfo.ScheduledTasks
                         {
                             Log.Info("Getting All Movies in Library");
 
-                            var movieList = new InternalItemsQuery
+                            var movieQuery = new InternalItemsQuery
                             {
                                 Recursive = false,                                
                                 IncludeItemTypes = new[] { "Movie" },
                             };
 
-                            _movieItems = this.LibraryManager.GetItemList(movieList);
+                            _movieItems = this.LibraryManager.GetItemList(movieQuery);
                             _totalMovies = this._movieItems.Length;
 
                         }
@@ -375,13 +374,13 @@ namespace Emby.MediaInfo.ScheduledTasks
                     {
                         // Get all TV episodes in the library
                         Log.Info("Getting All Episodes in Library");
-                        var episodeList = new InternalItemsQuery
+                        var episodeQuery = new InternalItemsQuery
                         {
                             Recursive = false,                            
                             IncludeItemTypes = new[] { "Episode" },
                         };
 
-                        _episodeItems = this.LibraryManager.GetItemList(episodeList);
+                        _episodeItems = this.LibraryManager.GetItemList(episodeQuery);
                         _totalEpisodes = this._episodeItems.Length;
 
                         // Filter out HDR Episodes
