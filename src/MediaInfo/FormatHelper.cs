@@ -33,9 +33,8 @@ namespace Emby.MediaInfo.MediaInfo
         /// <returns> Returns the calculated bit rate in Mpbs.</returns>
         internal string BitrateConversion(string bitrate)
         {
-            double bitrateInt = Convert.ToDouble(bitrate);
-            string bitrateOutput = (bitrateInt / 1000000).ToString("0.#");
-            return bitrateOutput;
+            double bitsPerSecond = Convert.ToDouble(bitrate);
+            return (bitsPerSecond / 1000000).ToString("0.#");
         }
 
         /// <summary>
